@@ -1,5 +1,3 @@
-using System;
-using System.Threading.Tasks;
 using QuaviNia.XTime.Wechat.API;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;

@@ -1,0 +1,3 @@
+namespace QuaviNia.XTime.Wechat.API;
+
+public class APIApplicationContractsModule : AbpModule;

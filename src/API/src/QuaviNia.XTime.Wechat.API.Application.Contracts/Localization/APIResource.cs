@@ -1,0 +1,3 @@
+namespace QuaviNia.XTime.Wechat.API.Localization;
+
+public class APIResource;

@@ -1,0 +1,6 @@
+namespace QuaviNia.XTime.Site.Grant;
+
+public interface IGrantPublicAppService
+{
+    Task<ClaimsPrincipal> CreateUserPrincipal(IdentityUser user, string authenticationType);
+}

@@ -1,0 +1,4 @@
+// Stand-in for ABP.
+namespace Localization.Resources.AbpUi;
+
+public class AbpUiResource;

@@ -1,0 +1,4 @@
+// Stand-in for ABP.
+namespace Volo.Abp.DependencyInjection;
+
+public interface ITransientDependency;
