@@ -15,7 +15,6 @@ public class WechatApiResponse
 }
 
 public class CgibinTokenRequest : WechatApiRequest;
-
 public class CgibinTokenResponse : WechatApiResponse
 {
     public string AccessToken { get; set; } = "";
@@ -25,7 +24,6 @@ public class SnsJsCode2SessionRequest : WechatApiRequest
 {
     public string? JsCode { get; set; }
 }
-
 public class SnsJsCode2SessionResponse : WechatApiResponse
 {
     public string OpenId { get; set; } = "";
@@ -35,11 +33,9 @@ public class SnsOAuth2AccessTokenRequest : WechatApiRequest
 {
     public string? Code { get; set; }
 }
-
 public class SnsOAuth2AccessTokenResponse : SnsJsCode2SessionResponse;
 
 public class WxaBusinessGetUserPhoneNumberRequest : SnsOAuth2AccessTokenRequest;
-
 public class WxaBusinessGetUserPhoneNumberResponse : WechatApiResponse
 {
     public PhoneInformation? PhoneInfo { get; set; }
@@ -55,21 +51,18 @@ public class WxaGetWxaCodeUnlimitRequest : WechatApiRequest
     public string? Scene { get; set; }
     public string? PagePath { get; set; }
 }
-
 public class WxaGetWxaCodeUnlimitResponse : WechatApiResponse;
 
 public class CgibinWxaappCreateWxaQrcodeRequest : WechatApiRequest
 {
     public string? Path { get; set; }
 }
-
 public class CgibinWxaappCreateWxaQrcodeResponse : WechatApiResponse;
 
 public class WxaGetQrcodeRequest : WechatApiRequest
 {
     public string? PagePath { get; set; }
 }
-
 public class WxaGetQrcodeResponse : WechatApiResponse;
 
 public class CgibinQrcodeCreateRequest : WechatApiRequest
@@ -98,7 +91,6 @@ public class CgibinTicketGetTicketRequest : WechatApiRequest
 {
     public string? Type { get; set; }
 }
-
 public class CgibinTicketGetTicketResponse : WechatApiResponse
 {
     public string? Ticket { get; set; }

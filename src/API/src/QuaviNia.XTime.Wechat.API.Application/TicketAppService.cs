@@ -6,7 +6,7 @@ public class TicketAppService(IConfiguration configuration) : WechatAppService(c
 {
     public async Task<WechatTicketCacheItem> GetTicketAsync(Guid applicationClientId)
     {
-        var response = EnsureSuccessful(await ExecuteWithAccessTokenAsync(applicationClientId, (client, accessToken) => client.ExecuteCgibinTicketGetTicketAsync(new() { AccessToken = accessToken, Type = "jsapi" })));
+        var response = await ExecuteWithAccessTokenAsync(applicationClientId, (client, accessToken) => client.ExecuteCgibinTicketGetTicketAsync(new() { AccessToken = accessToken, Type = "jsapi" }));
         return new() { Ticket = response.Ticket, ExpireTime = DateTime.Now.AddSeconds(response.ExpiresIn) };
     }
 }
