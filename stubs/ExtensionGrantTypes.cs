@@ -9,7 +9,4 @@ public interface ITokenExtensionGrant
     Task<IActionResult> HandleAsync(ExtensionGrantContext context);
 }
 
-public class ExtensionGrantContext(OpenIddictRequest request)
-{
-    public OpenIddictRequest Request { get; } = request;
-}
+public record ExtensionGrantContext(OpenIddictRequest Request);

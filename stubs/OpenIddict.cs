@@ -45,11 +45,7 @@ public class AbpOpenIddictAspNetCoreModule : AbpModule
                 .AddEphemeralEncryptionKey().AddEphemeralSigningKey()
                 .AddEventHandler<OpenIddictServerEvents.ValidateTokenRequestContext>(handler => handler.UseInlineHandler(_ => default))
                 .UseAspNetCore().EnableTokenEndpointPassthrough().DisableTransportSecurityRequirement())
-            .AddValidation(options =>
-            {
-                options.UseLocalServer();
-                options.UseAspNetCore();
-            });
+            .AddValidation(options => { options.UseLocalServer(); options.UseAspNetCore(); });
         context.Services.AddOptions<OpenIddictServerOptions>()
             .Configure<IEnumerable<ITokenExtensionGrant>>((options, grants) => options.GrantTypes.UnionWith(grants.Select(g => g.Name)));
     }

@@ -29,13 +29,13 @@ public class JobTests(WebApplicationFactory<Program> factory) : IClassFixture<We
     [InlineData("api/wechat-api/public/qr-code/unlimit-qr-code", "Scene=s1&Page=pages/index", "cGFnZXMvaW5kZXg/c2NlbmU9czE=")]
     [InlineData("api/wechat-api/public/qr-code/create-qr-code", "Path=pages/a", "cGFnZXMvYQ==")]
     [InlineData("api/wechat-api/public/qr-code/get-qr-code", "Path=pages/b", "cGFnZXMvYg==")]
-    [InlineData("wechat-official-limit", "Scene=s9", "weixin.qq.com/q/s9")]
+    [InlineData("api/wechat-api/admin/qr-code/wechat-official-limit", "Scene=s9", "weixin.qq.com/q/s9")]
     public async Task PostJobs(string url, string form, string expected) =>
         Assert.Contains(expected, await PostAsync(url, $"ApplicationClientId={App}&{form}"));
 
     [Theory]
     [InlineData("WeChatMiniProgramGrantType", "api/API/sample/authorized", "\"value\":42")]
-    [InlineData("WeChatOfficialGrantType", $"wechat-official-user/{App}", "weixin.qq.com/q/{id}")]
+    [InlineData("WeChatOfficialGrantType", $"api/wechat-api/app/qr-code/wechat-official-user/{App}", "weixin.qq.com/q/{id}")]
     [InlineData("WeChatMiniProgramGrantType", $"api/wechat-api/app/ticket/{App}", "\"expireTime\"")]
     public async Task TokenAndAuthorizedJobs(string grantType, string url, string expected)
     {
@@ -50,7 +50,7 @@ public class JobTests(WebApplicationFactory<Program> factory) : IClassFixture<We
         Assert.Contains("40029", await _client.GetStringAsync($"{Users}open-id{Query}"));
         Assert.Contains("invalid code", await TokenAsync("WeChatOfficialGrantType", ""));
         Assert.Contains("applicationClientId", await PostAsync("connect/token", "grant_type=WeChatMiniProgramGrantType&client_id=app&code=abc"));
-        Assert.Contains("Unknown applicationClientId", await PostAsync("wechat-official-limit", $"ApplicationClientId={Guid.NewGuid()}"));
+        Assert.Contains("Unknown applicationClientId", await PostAsync("api/wechat-api/admin/qr-code/wechat-official-limit", $"ApplicationClientId={Guid.NewGuid()}"));
         Assert.Equal(401, (int)(await _client.GetAsync($"api/wechat-api/app/ticket/{App}")).StatusCode);
     }
 }

@@ -20,7 +20,7 @@ public class QRCodesAdminController : APIController
 
     /// <inheritdoc cref="IQRCodesAdminAppService.CreateWeChatOfficialQRCodeLimitAsync"/>
     [HttpPost]
-    [Route("/wechat-official-limit")]
+    [Route("wechat-official-limit")]
     public async Task<string> CreateWeChatOfficialQRCodeLimitAsync(CreateWeChatOfficialQRCodeLimitRequestDto input)
     {
         return await _qrCodesAdminAppService.CreateWeChatOfficialQRCodeLimitAsync(input);

@@ -20,7 +20,7 @@ public class QRCodesController : APIController
 
     /// <inheritdoc cref="IQRCodesAppService.CreateUserWeChatOfficialQRCodeUnlimitAsync"/>
     [HttpGet]
-    [Route("/wechat-official-user/{applicationClientId}")]
+    [Route("wechat-official-user/{applicationClientId}")]
     public async Task<string> CreateUserWeChatOfficialQRCodeUnlimitAsync(Guid applicationClientId)
     {
         return await _qrCodesAppService.CreateUserWeChatOfficialQRCodeUnlimitAsync(applicationClientId);
