@@ -26,12 +26,10 @@ public class WeChatMiniProgramTokenExtensionGrant : AbpOpenIdDictControllerBase,
     public async Task<IActionResult> HandleAsync(ExtensionGrantContext context)
     {
         string code = context.Request?.GetParameter("code").ToString();
-        string applicationId = context.Request?.GetParameter("client_id").ToString();
         string inviter = context.Request?.GetParameter("inviter").ToString();
-        Guid applicationClientId = Guid.Empty;
         string clientId = context.Request?.GetParameter("clientId").ToString();
 
-        Guid.TryParse(clientId, out applicationClientId);
+        Guid.TryParse(clientId, out Guid applicationClientId);
         if (applicationClientId == Guid.Empty)
         {
             throw new XTime.Site.Exceptions.ParameterTypeErrorException("applicationClientId");
