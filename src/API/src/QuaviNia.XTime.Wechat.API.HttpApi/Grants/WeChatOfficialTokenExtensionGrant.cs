@@ -32,7 +32,7 @@ public class WeChatOfficialTokenExtensionGrant : AbpOpenIdDictControllerBase, IT
         Guid.TryParse(clientId, out Guid applicationClientId);
         if (applicationClientId == Guid.Empty)
         {
-            throw new XTime.Site.Exceptions.ParameterTypeErrorException("applicationClientId");
+            throw new ParameterTypeErrorException("applicationClientId");
         }
         try
         {
